@@ -6,14 +6,14 @@ using System.Windows.Forms;
 namespace Game {
 	public partial class Form1 : System.Windows.Forms.Form {
 		//global declare
-		Bitmap background = new Bitmap(@"D:\A#\Test.jpg");
+		Bitmap background = new Bitmap("Test.jpg");
 		static int sca = 255;// test opacity of image by source constant alpha
 		static int transp = 100;
 		int jumpBy = 50;//jump speed in pixel
 		int moveBy = 10;//move speed in pixel
 		System.Windows.Forms.Timer invalTimer = new System.Windows.Forms.Timer();//Timer for screen
 		//start jump
-		int jHeight=34;//jump height in pixel * speed, 0 = no jump
+		int jHeight=34;//jump height left in pixel, jLimit = no jump
 		bool jU = false;//true=jump up
 		bool jD = false;// true= jump down
 		int jLimit = 34;// jump height in pixel
@@ -30,9 +30,18 @@ namespace Game {
 		Toolkit.Api.BlendFunction BF= new Toolkit.Api.BlendFunction();
 		bool draw = true;
 		IntPtr hB = new IntPtr();
-		Bitmap B = new Bitmap(@"D:\elephant.png");
+		Bitmap B = new Bitmap("elephant.png");
 		Rectangle posRec = new Rectangle(100, 100, 108, 102);
 		Rectangle posBothRec = new Rectangle(0, 0, 0, 0);
+
+		public Form1() {
+			InitializeComponent();
+			invalTimer.Tick += new EventHandler(invalTick);
+			moveTimer.Tick += new EventHandler(moveTick);
+			jumpTimer.Tick += new EventHandler(jumpTick);
+			jumpTimer.Interval = 15;// 2 * jLimit ticks make about a second
+			invalTimer.Start();
+		}
 
 		// function used by program
 		/// <summary>
@@ -57,6 +66,34 @@ namespace Game {
 		}
 		
 		void invalTick(object s, EventArgs e) {
+			Invalidate();
+		}
+
+		void moveTick(object s, EventArgs e) {
+			if (mR) posRec.X += moveBy;
+			if (mL) posRec.X -= moveBy;
+			if (mD) posRec.Y += moveBy;
+			if (mU) posRec.Y -= moveBy;
+		}
+
+		void jumpTick(object s, EventArgs e) {
+			if (jU) {//rise until jHeight reaches 0
+				posRec.Y--;
+				if (--jHeight < 1) {
+					jU = false;
+					jD = true;
+				}
+			} else if (jD) {//fall back to jLimit
+				posRec.Y++;
+				if (++jHeight >= jLimit) {
+					jD = false;
+					jumpTimer.Stop();
+				}
+			}
+		}
+
+		private void Form1_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e) {
+			posRec.Location = e.Location;// figure follows the pointer
 		}
 
 		private void Form1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
