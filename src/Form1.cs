@@ -98,7 +98,7 @@ namespace Game {
 
 		private void Form1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
 
-			if (!move || !jU || !jD) //  if not moving or jumping
+			if (!move && !jU && !jD) //  if not moving or jumping
 			{
 				if (e.KeyValue == 39)//arrow right move right
 				{

@@ -86,14 +86,14 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void LeftAndUpTogetherStopWhenOneIsReleased() {
+		public void UpIgnoredWhileMovingLeftAndItsReleaseStopsLeft() {
 			using (TestForm f = Shown()) {
 				f.Press(Keys.Left);
 				f.Press(Keys.Up);
 				Pump(350);
 				f.Release(Keys.Up);
 				Point p = f.Figure();
-				Assert.True(p.X < 100 && p.Y < 100 && 100 - p.X == 100 - p.Y, "at " + p);
+				Assert.True(p.X < 100 && p.Y == 100, "at " + p);
 				Pump(300);
 				Assert.Equal(p, f.Figure());
 			}
@@ -112,12 +112,13 @@ namespace Game.Tests {
 		}
 
 		[Fact]
-		public void SpaceAgainWhileFallingStillLandsOnStartRow() {
+		public void SpaceAgainWhileFallingIsIgnoredAndLandsOnStartRow() {
 			using (TestForm f = Shown()) {
 				f.Press(Keys.Space);
 				Pump(5000, () => f.Field<bool>("jD"));
 				Pump(100);
 				f.Press(Keys.Space);
+				Assert.False(f.Field<bool>("jU"));
 				Pump(5000, () => !f.Jumping);
 				Assert.Equal(new Point(100, 100), f.Figure());
 				Assert.False(f.Jumping);
