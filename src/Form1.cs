@@ -100,31 +100,31 @@ namespace Game {
 
 			if (!move && !jU && !jD) //  if not moving or jumping
 			{
-				if (e.KeyValue == 39)//arrow right move right
+				if (e.KeyCode == Keys.Right)//arrow right move right
 				{
 					moveTimer.Start();
 					move = true;
 					mR = true;
 				}
-				else if (e.KeyValue == 37)//arrow left move left
+				else if (e.KeyCode == Keys.Left)//arrow left move left
 				{
 					moveTimer.Start();
 					move = true;
 					mL = true;
 				}
-				else if (e.KeyValue == 40)//arrow down move down
+				else if (e.KeyCode == Keys.Down)//arrow down move down
 				{
 					moveTimer.Start();
 					move = true;
 					mD = true;
 				}
-				else if (e.KeyValue == 38)//arrow up move up
+				else if (e.KeyCode == Keys.Up)//arrow up move up
 				{
 					moveTimer.Start();
 					move = true;
 					mU = true;
 				}
-				else if (e.KeyValue == 32)// space=jump
+				else if (e.KeyCode == Keys.Space)// space=jump
 				{
 					jumpTimer.Start();
 					jU = true;
@@ -170,9 +170,9 @@ namespace Game {
 		}
 		
 		private void Form1_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e) {// when lift key
-			// Key values 37 to 40 are the four arrows; releasing any one of them stops every
+			// Keys.Left to Keys.Down are the four arrows; releasing any one of them stops every
 			// direction at once.
-			if (e.KeyValue > 36 && e.KeyValue < 41)
+			if (e.KeyCode >= Keys.Left && e.KeyCode <= Keys.Down)
 					{
 					moveTimer.Stop();
 					move = false;
